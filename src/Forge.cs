@@ -1,4 +1,3 @@
-using Xbox360Deffender.Screens;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework.Input;

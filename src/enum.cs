@@ -70,6 +70,7 @@ public enum EtatOr
 
 public enum EtatMonstre
 {
+    Init,
     Meurt,
     Mort,
     Marche,
@@ -536,7 +537,8 @@ public enum NomZone
     IntermedZone8,
     IntermedZone9,
     IntermedZone10,
-    UpgradeHouse
+    UpgradeHouse,
+    DebutGame
 }
 
 public enum NomPaysant
