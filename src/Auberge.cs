@@ -60,6 +60,7 @@ namespace Xbox360Deffender
             UpdatePorte();
             UpdateServeuse();
             UpdateRectangleSauvegarde();
+            serveuse.Update(gameTime);
         }
 
         private void UpdateRectangleSauvegarde()
@@ -107,6 +108,7 @@ namespace Xbox360Deffender
                     {
                         playerTest.perso.ButtonIntercepted = true;
                         playerTest.menuPlayer.Show(EtatMenuPlayer.BuyPotionParcho);
+                        serveuse.Interagir();
                         // Turns off d-pad input while the shop menu is showing.
                         playerTest.perso.dPadDisponible = false;
                     }

@@ -51,6 +51,7 @@ namespace Xbox360Deffender
 			this.UpdateForgeron();
 			this.UpdatePorte();
             this.UpdateRectangleSauvegarde();
+            this.forgeron.Update(gameTime);
         }
 
         /// <summary>
@@ -106,6 +107,7 @@ namespace Xbox360Deffender
 							{
 								playerTest.perso.ButtonIntercepted = true;
 								playerTest.menuPlayer.Show(EtatMenuPlayer.SellItem);
+								this.forgeron.Interagir();
 							}
 						}
 					}

@@ -2079,14 +2079,13 @@ namespace Xbox360Deffender
             //on a jamais d'immunité
             if (pourcentageTemp > 0.95)
                 pourcentageTemp = 0.95f;
-            // The shared Degat object is changed in place and returned. The caller sees the damage
-            // after armour is applied.
-            _degat.nbDegatNormaux -= (int)(_degat.nbDegatNormaux * pourcentageTemp);
+            // Armour lowers the damage taken; the caller's Degat object is left unchanged.
+            int degatRecu = _degat.nbDegatNormaux - (int)(_degat.nbDegatNormaux * pourcentageTemp);
            
             //le joueur prendra toujours au minium 1
-            if (_degat.nbDegatNormaux < 1)
-                _degat.nbDegatNormaux = 1;
-            Vie -= _degat.nbDegatNormaux;
+            if (degatRecu < 1)
+                degatRecu = 1;
+            Vie -= degatRecu;
             return _degat;
         }
         #endregion  

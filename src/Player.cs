@@ -184,7 +184,11 @@ namespace Xbox360Deffender
                 if (textBox.Terminer)
                 {
                     if (textBox.Result)
+                    {
                         DeplacerObjetDansVille();
+                        Monde.Ville.Magicien.Interagir();
+                        Monde.Ville.Magicien.MagicienCast();
+                    }
                     ParleAuMagicien = false;
                     textBox.visible = false;
                 }
@@ -199,10 +203,8 @@ namespace Xbox360Deffender
             {
                 itemTest = perso.listItemSol[intTest];
                 // Moving an item costs its level times 150 gold, so a level 4 item costs 600.
-                // Items lying outside town are moved whatever the gold total. Items already in
-                // town are moved only when the gold covers the cost. The cost is deducted in both
-                // cases.
-                if (perso.OrTotal >= itemTest.level * 150 || itemTest.zoneSol != NomZone.Ville)
+                // Only items lying outside town are moved, and only when the gold covers the cost.
+                if (perso.OrTotal >= itemTest.level * 150 && itemTest.zoneSol != NomZone.Ville)
                 {
                     // Random.Next excludes its upper bound, so the point always falls inside
                     // ZoneItemDrop.

@@ -408,6 +408,7 @@ namespace Xbox360Deffender
                         if (ServiceHelper.Get<IGamepadService>().HasBeenPressed(Buttons.B, PlayerIndex.One))
                         {
                             PersoChoisiP1 = false;
+                            nbPlayer--;
                             // The index is removed so the character is no longer shown in red for
                             // the others and can be picked again. Remove takes out one occurrence
                             // only.
@@ -436,6 +437,7 @@ namespace Xbox360Deffender
                         if (ServiceHelper.Get<IGamepadService>().HasBeenPressed(Buttons.B, PlayerIndex.Two))
                         {
                             PersoChoisiP2 = false;
+                            nbPlayer--;
                             listIndexPersoChoisi.Remove(indexSelectionP2);
                         }
                     }
@@ -461,6 +463,7 @@ namespace Xbox360Deffender
                         if (ServiceHelper.Get<IGamepadService>().HasBeenPressed(Buttons.B, PlayerIndex.Three))
                         {
                             PersoChoisiP3 = false;
+                            nbPlayer--;
                             listIndexPersoChoisi.Remove(indexSelectionP3);
                         }
                     }
@@ -486,6 +489,7 @@ namespace Xbox360Deffender
                         if (ServiceHelper.Get<IGamepadService>().HasBeenPressed(Buttons.B, PlayerIndex.Four))
                         {
                             PersoChoisiP4 = false;
+                            nbPlayer--;
                             listIndexPersoChoisi.Remove(indexSelectionP4);
                         }
                     }
@@ -690,7 +694,7 @@ namespace Xbox360Deffender
                             persoP4 = listPlayerSave[indexSelectionP4];
                             PersoChoisiP4 = true;
                             listIndexPersoChoisi.Add(indexSelectionP4);
-                            // nbPlayer only goes up here. Unlocking with B does not lower it.
+                            // nbPlayer counts locked players; unlocking with B lowers it again.
                             nbPlayer++;
                             VerifierTerminer();
                         }

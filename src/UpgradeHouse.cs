@@ -85,6 +85,7 @@ namespace Xbox360Deffender
             UpdateEnchanteur();
             UpdatePorte();
             UpdateRectangleSauvegarde();
+            enchanteur.Update(gameTime);
         }
 
         private void UpdateRectangleSauvegarde()
@@ -135,6 +136,7 @@ namespace Xbox360Deffender
                         // Marks the A press as used so the character does not also act on it.
                         playerTest.perso.ButtonIntercepted = true;
                         playerTest.menuPlayer.Show(EtatMenuPlayer.UpgradeScreen);
+                        enchanteur.Interagir();
                     }
                 }
             }

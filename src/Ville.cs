@@ -87,6 +87,7 @@ namespace Xbox360Deffender
             UpdatePortal();
             UpdateItemSolGeneral(gameTime);
             UpdateMagicien(gameTime);
+            Magicien.Update(gameTime);
         }
 
         private void UpdateMagicien(GameTime gameTime)
@@ -104,6 +105,7 @@ namespace Xbox360Deffender
                     // Marks the A press as consumed by the town for this frame.
                     playerTest.perso.ButtonIntercepted = true;
                     playerTest.ParleAuMagicien = true;
+                    Magicien.Interagir();
 
                     if (Utils.isFrench)
                         playerTest.textBox.Show("Je peux transporter tous les objets qui sont au sol sur la zone blanche. Il vous en coutera 150 pieces d'or par niveau d'objet.", EtatTextBox.OkAnnuler);
