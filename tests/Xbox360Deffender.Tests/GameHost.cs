@@ -1,0 +1,123 @@
+// Runs one Game1 for the whole test run on a thread of its own, with two virtual pads, and runs
+// the tests' code on that thread between two frames, as the game's own components run.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+using Microsoft.Xna.Framework;
+using VirtualGamepad;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Xbox360Deffender.Tests
+{
+    static class GameHost
+    {
+        public static readonly string StorageDir = Path.Combine(Path.GetTempPath(), "Xbox360Deffender.Tests." + Environment.ProcessId);
+        static readonly ConcurrentQueue<Action> work = new ConcurrentQueue<Action>();
+        static long frame;
+        static bool padsAttached;
+        static Thread thread;
+        static Exception startError;
+
+        class Driver : GameComponent
+        {
+            public Driver(Game game) : base(game) { }
+
+            public override void Update(GameTime gameTime)
+            {
+                if (!padsAttached)
+                    padsAttached = VirtualPads.Attach(2);
+                Action action;
+                while (work.TryDequeue(out action))
+                    action();
+                Interlocked.Increment(ref frame);
+            }
+        }
+
+        static void Start()
+        {
+            lock (work)
+            {
+                if (thread != null)
+                    return;
+                Environment.SetEnvironmentVariable("XNA_STORAGE_DIR", StorageDir);
+                thread = new Thread(() =>
+                {
+                    try
+                    {
+                        Game1 game = new Game1();
+                        game.Components.Add(new Driver(game));
+                        game.Run();
+                    }
+                    catch (Exception e) { startError = e; }
+                });
+                thread.IsBackground = true;
+                thread.Start();
+            }
+            Frames(30);
+        }
+
+        /// <summary>Waits until the game has run n more frames.</summary>
+        public static void Frames(int n)
+        {
+            if (thread == null)
+                Start();
+            long target = Interlocked.Read(ref frame) + n;
+            DateTime limit = DateTime.Now.AddSeconds(60 + n);
+            while (Interlocked.Read(ref frame) < target)
+            {
+                if (startError != null)
+                    throw new Exception("The game stopped", startError);
+                if (DateTime.Now > limit)
+                    throw new TimeoutException("The game ran no frame");
+                Thread.Sleep(1);
+            }
+        }
+
+        public static T Run<T>(Func<T> f)
+        {
+            T result = default(T);
+            Exception error = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            if (thread == null)
+                Start();
+            work.Enqueue(() =>
+            {
+                try { result = f(); }
+                catch (Exception e) { error = e; }
+                finally { done.Set(); }
+            });
+            if (!done.Wait(TimeSpan.FromSeconds(120)))
+                throw new TimeoutException("The game thread did not run the test's code");
+            if (error != null)
+                throw new Exception("On the game thread", error);
+            return result;
+        }
+
+        public static void Run(Action a)
+        {
+            Run(() => { a(); return 0; });
+        }
+
+        /// <summary>Down, then up a few frames later: the game's HasBeenPressed fires on the release.</summary>
+        public static void Press(int pad, string button)
+        {
+            Hold(pad, button, true);
+            Hold(pad, button, false);
+        }
+
+        public static void Hold(int pad, string button, bool down)
+        {
+            Run(() => VirtualPads.SetButton(pad, button, down));
+            Frames(3);
+        }
+
+        public static void Stick(int pad, float x, float y)
+        {
+            Run(() => { VirtualPads.SetAxis(pad, "LeftX", x); VirtualPads.SetAxis(pad, "LeftY", y); });
+            Frames(3);
+        }
+    }
+}
