@@ -89,8 +89,9 @@ namespace Xbox360Deffender.Tests
                 catch (Exception e) { error = e; }
                 finally { done.Set(); }
             });
-            if (!done.Wait(TimeSpan.FromSeconds(120)))
-                throw new TimeoutException("The game thread did not run the test's code");
+            for (int i = 0; !done.Wait(100); i++)
+                if (startError != null || i > 1200)
+                    throw new TimeoutException("The game thread did not run the test's code", startError);
             if (error != null)
                 throw new Exception("On the game thread", error);
             return result;
@@ -112,6 +113,41 @@ namespace Xbox360Deffender.Tests
         {
             Run(() => VirtualPads.SetButton(pad, button, down));
             Frames(3);
+        }
+
+        /// <summary>A new character's save, as the character screen makes it.</summary>
+        public static SauvegardePlayer NewSave(TypePerso type, string name)
+        {
+            SauvegardePlayer save = new SauvegardePlayer();
+            save.type = type;
+            save.SetNewPlayer();
+            save.nomPerso = name;
+            return save;
+        }
+
+        /// <summary>
+        /// Starts a game through Main's own LoadGame step, as when every player has locked a
+        /// character on the character screen, and waits until the monsters are loaded.
+        /// </summary>
+        public static void StartGame(params SauvegardePlayer[] saves)
+        {
+            Run(() =>
+            {
+                SelectionPersoScreen screen = new SelectionPersoScreen(Main.LargeurHauteurScreen);
+                screen.nbPlayer = saves.Length;
+                screen.player1Conected = true;
+                screen.persoP1 = saves[0];
+                if (saves.Length > 1)
+                {
+                    screen.player2Conected = true;
+                    screen.persoP2 = saves[1];
+                }
+                Main.selectionPersoMenu = screen;
+                Main.etat = EtatMain.LoadGame;
+            });
+            Frames(2);
+            while (Run(() => Main.etat != EtatMain.Running || Monde.LoadMonstres))
+                Frames(1);
         }
 
         public static void Stick(int pad, float x, float y)

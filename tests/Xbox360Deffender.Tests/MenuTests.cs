@@ -1,0 +1,33 @@
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace Xbox360Deffender.Tests
+{
+    public class MenuTests
+    {
+        static bool CreditsShown()
+        {
+            return GameHost.Run(() => (bool)typeof(MenuDepart).GetField("afficherCredit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main.menu));
+        }
+
+        [Fact]
+        public void StartOnTheTitleOpensTheMainMenuWhoseCreditsOpenAndClose()
+        {
+            GameHost.Run(() => { Main.menu = new MenuDepart(); Main.etat = EtatMain.PressStart; });
+            GameHost.Press(1, "Start");
+            Assert.Equal(EtatMain.MenuPrincipal, GameHost.Run(() => Main.etat));
+            Assert.Equal(PlayerIndex.One, Main.menu.playerIndex);
+
+            GameHost.Press(1, "DPadDown");
+            GameHost.Press(1, "A");
+            Assert.True(CreditsShown());
+            GameHost.Press(1, "B");
+            Assert.False(CreditsShown());
+            Assert.Equal(EtatMain.MenuPrincipal, GameHost.Run(() => Main.etat));
+
+            GameHost.Press(1, "B");
+            Assert.Equal(EtatMain.PressStart, GameHost.Run(() => Main.etat));
+        }
+    }
+}
