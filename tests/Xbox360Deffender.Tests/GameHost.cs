@@ -5,6 +5,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using VirtualGamepad;
 using Xunit;
 
@@ -112,6 +113,10 @@ namespace Xbox360Deffender.Tests
         public static void Hold(int pad, string button, bool down)
         {
             Run(() => VirtualPads.SetButton(pad, button, down));
+            // A slow game runs several updates between two reads of SDL's pads: wait for the read.
+            Buttons b = (Buttons)Enum.Parse(typeof(Buttons), button);
+            for (int i = 0; i < 600 && Run(() => GamePad.GetState((PlayerIndex)(pad - 1)).IsButtonDown(b) != down); i++)
+                Frames(1);
             Frames(3);
         }
 
