@@ -16,14 +16,19 @@ namespace Xbox360Deffender.Tests
     {
         public static readonly string StorageDir = Path.Combine(Path.GetTempPath(), "Xbox360Deffender.Tests." + Environment.ProcessId);
         static readonly ConcurrentQueue<Action> work = new ConcurrentQueue<Action>();
-        static long frame;
+        static long frame, drawn;
         static bool padsAttached;
         static Thread thread;
         static Exception startError;
 
-        class Driver : GameComponent
+        class Driver : DrawableGameComponent
         {
             public Driver(Game game) : base(game) { }
+
+            public override void Draw(GameTime gameTime)
+            {
+                Interlocked.Increment(ref drawn);
+            }
 
             public override void Update(GameTime gameTime)
             {
@@ -112,6 +117,18 @@ namespace Xbox360Deffender.Tests
         public static void Hold(int pad, string button, bool down)
         {
             Run(() => VirtualPads.SetButton(pad, button, down));
+            Seen();
+        }
+
+        /// <summary>
+        /// The pads are read once a tick, and a tick that catches up runs several frames, so waits
+        /// for a whole tick (which ends in one draw) before the 3 frames.
+        /// </summary>
+        static void Seen()
+        {
+            long target = Interlocked.Read(ref drawn) + 2;
+            while (Interlocked.Read(ref drawn) < target)
+                Frames(1);
             Frames(3);
         }
 
@@ -153,7 +170,7 @@ namespace Xbox360Deffender.Tests
         public static void Stick(int pad, float x, float y)
         {
             Run(() => { VirtualPads.SetAxis(pad, "LeftX", x); VirtualPads.SetAxis(pad, "LeftY", y); });
-            Frames(3);
+            Seen();
         }
     }
 }
