@@ -359,6 +359,8 @@ namespace Xbox360Deffender
                     i.id = s.id;
                     i.equiper = s.equiper;
                     i.armure = s.armure;
+                    i.prixVente = s.prixVente;
+                    i.prixVenteString = Utils.GetStringChiffre(s.prixVente);
 
                     int compteur = 0;
                     foreach (SauvegardeItemBonus bo in s.listBonus)

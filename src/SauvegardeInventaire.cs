@@ -38,6 +38,7 @@ namespace Xbox360Deffender
                 _item.equiper = item.equiper;
                 _item.level = item.level;
                 _item.armure = item.armure;
+                _item.prixVente = item.prixVente;
 
                 // Bonuses are copied one by one so the saved item holds no reference to live Bonus
                 // objects.

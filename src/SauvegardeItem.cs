@@ -27,6 +27,7 @@ namespace Xbox360Deffender
         public int degatMin;
         public int degatMax ;
         public int value;
+        public int prixVente;
 
         public SauvegardeItem()
         {
