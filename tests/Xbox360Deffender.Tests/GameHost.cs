@@ -5,6 +5,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using VirtualGamepad;
 using Xunit;
 
@@ -112,6 +113,10 @@ namespace Xbox360Deffender.Tests
         public static void Hold(int pad, string button, bool down)
         {
             Run(() => VirtualPads.SetButton(pad, button, down));
+            // A slow machine runs several updates between two SDL event pumps: wait until the game sees it.
+            Buttons b = button == "Guide" ? Buttons.BigButton : Enum.Parse<Buttons>(button);
+            while (Run(() => GamePad.GetState((PlayerIndex)(pad - 1)).IsButtonDown(b)) != down)
+                Frames(1);
             Frames(3);
         }
 
