@@ -31,10 +31,13 @@ namespace Xbox360Deffender.Tests
             return save;
         }
 
-        /// <summary>Starts a game with the players of the saves, after taking out those of an earlier test.</summary>
+        /// <summary>
+        /// Starts a game with the players of the saves, after taking out those of an earlier test
+        /// and the info page a new character of an earlier test asked for.
+        /// </summary>
         static void Start(params SauvegardePlayer[] saves)
         {
-            GameHost.Run(() => { if (Monde.player1 != null) Monde.RetirrerPlayer(); });
+            GameHost.Run(() => { if (Monde.player1 != null) Monde.RetirrerPlayer(); Monde.ShowInfo = false; });
             GameHost.StartGame(saves);
         }
 
