@@ -356,6 +356,8 @@ namespace Xbox360Deffender
                     i.degatMin = s.degatMin;
                     i.degatMax = s.degatMax;
                     i.value = s.value;
+                    i.prixVente = s.value;
+                    i.prixVenteString = Utils.GetStringChiffre(s.value);
                     i.id = s.id;
                     i.equiper = s.equiper;
                     i.armure = s.armure;

@@ -33,7 +33,7 @@ namespace Xbox360Deffender
                 _item.specificTypeItem = item.specificTypeItem;
                 _item.degatMin = item.degatMin;
                 _item.degatMax = item.degatMax;
-                _item.value = item.value;
+                _item.value = item.prixVente;
                 _item.id = item.id;
                 _item.equiper = item.equiper;
                 _item.level = item.level;
