@@ -152,11 +152,12 @@ namespace Xbox360Deffender
 
         /// <summary>
         /// Puts the chest at a random entry of listPositionCoffre and makes its rectangle block
-        /// movement. The treasure flag is set after Load, so it decides what the next opening
-        /// drops.
+        /// movement, in place of the blocker the chest had, so a zone set twice keeps one. The
+        /// treasure flag is set after Load, so it decides what the next opening drops.
         /// </summary>
         public void SetTresor(bool _haveTresor)
         {
+            map.listRectangleNonTraversableFixeMap.Remove(coffre.rectangleCollision);
             coffre.Load(listPositionCoffre[RandomGenerator.GetRandom(0, listPositionCoffre.Count)]);
             haveTresor = _haveTresor;
             map.listRectangleNonTraversableFixeMap.Add(coffre.rectangleCollision);
