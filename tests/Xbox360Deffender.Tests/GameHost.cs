@@ -144,12 +144,16 @@ namespace Xbox360Deffender.Tests
 
         /// <summary>
         /// Starts a game through Main's own LoadGame step, as when every player has locked a
-        /// character on the character screen, and waits until the monsters are loaded.
+        /// character on the character screen, and waits until the monsters are loaded. An earlier
+        /// test's players leave their zones first, as on quitting, and a new character's info page
+        /// is closed, as A on it does.
         /// </summary>
         public static void StartGame(params SauvegardePlayer[] saves)
         {
             Run(() =>
             {
+                if (Monde.player1 != null)
+                    Monde.RetirrerPlayer();
                 SelectionPersoScreen screen = new SelectionPersoScreen(Main.LargeurHauteurScreen);
                 screen.nbPlayer = saves.Length;
                 screen.player1Conected = true;
@@ -165,6 +169,7 @@ namespace Xbox360Deffender.Tests
             Frames(2);
             while (Run(() => Main.etat != EtatMain.Running || Monde.LoadMonstres))
                 Frames(1);
+            Run(() => { Monde.ShowInfo = false; Monde.menuPause.visible = false; });
         }
 
         public static void Stick(int pad, float x, float y)

@@ -31,16 +31,6 @@ namespace Xbox360Deffender.Tests
             return save;
         }
 
-        /// <summary>
-        /// Starts a game with the players of the saves, after taking out those of an earlier test
-        /// and the info page a new character of an earlier test asked for.
-        /// </summary>
-        static void Start(params SauvegardePlayer[] saves)
-        {
-            GameHost.Run(() => { if (Monde.player1 != null) Monde.RetirrerPlayer(); Monde.ShowInfo = false; });
-            GameHost.StartGame(saves);
-        }
-
         /// <summary>Puts player 1 in a zone, standing on a spot of it.</summary>
         static void Place(NomZone zone, Func<Vector2> spot)
         {
@@ -61,7 +51,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void PlayerMenuEquipsABowRefusesASwordAndSpendsAStatPoint()
         {
-            Start(Archer("MenuA", false));
+            GameHost.StartGame(Archer("MenuA", false));
             GameHost.Press(1, "Back");
             GameHost.Press(1, "A");
             Assert.Equal(NomItem.Arc1, P1(p => p.arme.nomItem));
@@ -87,7 +77,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void InnSellsAPotionWhenTheGoldSufficesAndNothingOtherwise()
         {
-            Start(Archer("InnA", false));
+            GameHost.StartGame(Archer("InnA", false));
             Place(NomZone.Auberge, () => Monde.Auberge.serveuse.position + new Vector2(0, 70));
             GameHost.Press(1, "A");
             Assert.Equal(EtatMenuPlayer.BuyPotionParcho, GameHost.Run(() => Monde.player1.menuPlayer.visible ? Monde.player1.menuPlayer.etat : (EtatMenuPlayer)(-1)));
@@ -109,7 +99,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void ForgeBuysAnUnequippedItemForItsSavedPriceAndRefusesAnEquippedOne()
         {
-            Start(Archer("ForgeA", true));
+            GameHost.StartGame(Archer("ForgeA", true));
             Place(NomZone.Forge, () => Monde.Forge.forgeron.position + new Vector2(0, 70));
             GameHost.Press(1, "A");
             Assert.Equal(EtatMenuPlayer.SellItem, GameHost.Run(() => Monde.player1.menuPlayer.etat));
@@ -128,7 +118,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void UpgradeHouseSpendsAnUpgradePointAndNoneWhenNoneIsLeft()
         {
-            Start(Archer("UpgradeA", false));
+            GameHost.StartGame(Archer("UpgradeA", false));
             Place(NomZone.UpgradeHouse, () => Monde.UpgradeHouse.enchanteur.position + new Vector2(0, 70));
             GameHost.Press(1, "A");
             Assert.Equal(EtatMenuPlayer.UpgradeScreen, GameHost.Run(() => Monde.player1.menuPlayer.etat));
@@ -144,7 +134,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void WizardMovesAndChargesOnlyItemsOutsideTownThatTheGoldCovers()
         {
-            Start(Archer("WizardA", false));
+            GameHost.StartGame(Archer("WizardA", false));
             Item cheap = null, dear = null, inTown = null;
             GameHost.Run(() =>
             {
@@ -177,7 +167,7 @@ namespace Xbox360Deffender.Tests
         {
             SauvegardePlayer one = Archer("PauseA", false), two = Archer("PauseB", false);
             one.bossCourrant = two.bossCourrant = 2;
-            Start(one, two);
+            GameHost.StartGame(one, two);
             GameHost.Run(() => Monde.player2.ChangementZone(NomZone.Auberge));
 
             GameHost.Press(1, "Start");
@@ -196,7 +186,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void TrialSaveAndSevenMinutesOfPlayShowTheBuyScreenOnce()
         {
-            Start(Archer("TrialA", false));
+            GameHost.StartGame(Archer("TrialA", false));
             Place(NomZone.Auberge, () => new Vector2(100, 400));
             GameHost.Press(1, "A");
             Assert.True(GameHost.Run(() => BuyScreen.visible));
@@ -223,7 +213,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void FullGameSaveOnASaveSpotWritesEveryPresentPlayer()
         {
-            Start(Archer("SaveA", false), Archer("SaveB", false));
+            GameHost.StartGame(Archer("SaveA", false), Archer("SaveB", false));
             GameHost.Run(() =>
             {
                 Guide.ShowSignIn(1, false);

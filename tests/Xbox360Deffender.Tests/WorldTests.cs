@@ -25,15 +25,6 @@ namespace Xbox360Deffender.Tests
             finally { RandomGenerator.rnd = old; }
         }
 
-        /// <summary>A new game in town; the previous test's players leave their zones first, as on quitting.</summary>
-        static void Begin(params SauvegardePlayer[] saves)
-        {
-            GameHost.Run(() => { if (Monde.player1 != null) Monde.RetirrerPlayer(); });
-            GameHost.StartGame(saves);
-            // A new character's info page is closed, as A on it does.
-            GameHost.Run(() => { Monde.ShowInfo = false; Monde.menuPause.visible = false; });
-        }
-
         static void FramesUntil(Func<bool> done, int seconds = 10)
         {
             DateTime limit = DateTime.Now.AddSeconds(seconds * 4);
@@ -52,7 +43,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void AnIntermediateZoneMonsterChasesAndHitsThePlayer()
         {
-            Begin(GameHost.NewSave(TypePerso.Guerrier, "Chased"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Guerrier, "Chased"));
             Monstre monstre = GameHost.Run(() =>
             {
                 Monde.player1.ChangementZone(NomZone.IntermedZone1);
@@ -62,14 +53,13 @@ namespace Xbox360Deffender.Tests
             });
             float depart = GameHost.Run(() => Vector2.Distance(monstre.position, Monde.player1.perso.position));
             int vie = GameHost.Run(() => Monde.player1.perso.Vie);
-            FramesUntil(() => Monde.player1.perso.Vie < vie);
-            Assert.True(GameHost.Run(() => monstre.suivreJoueur && Vector2.Distance(monstre.position, Monde.player1.perso.position) < depart));
+            FramesUntil(() => Monde.player1.perso.Vie < vie && monstre.suivreJoueur && Vector2.Distance(monstre.position, Monde.player1.perso.position) < depart);
         }
 
         [Fact]
         public void AKilledMonsterDropsGoldTakenOnTouchAndAnItemThatLbPicksUp()
         {
-            Begin(GameHost.NewSave(TypePerso.Guerrier, "Looter"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Guerrier, "Looter"));
             Personnage perso = GameHost.Run(() => Monde.player1.perso);
             Monstre monstre = GameHost.Run(() =>
             {
@@ -100,7 +90,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void AChestOpenedWithAPaysGold()
         {
-            Begin(GameHost.NewSave(TypePerso.Archer, "Chest"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Archer, "Chest"));
             IntermediaireZone zone = GameHost.Run(() =>
             {
                 Monde.player1.ChangementZone(NomZone.IntermedZone1);
@@ -118,7 +108,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void ABarrelBrokenByAnAttackStopsBlockingAndDropsLoot()
         {
-            Begin(GameHost.NewSave(TypePerso.Guerrier, "Barrel"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Guerrier, "Barrel"));
             Baril baril = GameHost.Run(() =>
             {
                 Monde.player1.ChangementZone(NomZone.IntermedZone1);
@@ -148,7 +138,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void YOnTheCrystalStartsAWaveWhoseMonstersComeOneASecondAndEndsWhenAllAreKilled()
         {
-            Begin(GameHost.NewSave(TypePerso.Archer, "Wave"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Archer, "Wave"));
             ActivateurDeMonstre vagues = GameHost.Run(() => Monde.activateurDeMonstre);
             CombatZone zone = GameHost.Run(() =>
             {
@@ -181,7 +171,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void WhenTheCrystalFallsEveryoneReturnsToTownAndANewRoundIsSetInAnotherCrystalZone()
         {
-            Begin(GameHost.NewSave(TypePerso.Guerrier, "Lost1"), GameHost.NewSave(TypePerso.Mage, "Lost2"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Guerrier, "Lost1"), GameHost.NewSave(TypePerso.Mage, "Lost2"));
             Func<int> obstacles = () => new[] { Monde.IntermedZone1, Monde.IntermedZone2, Monde.IntermedZone3, Monde.IntermedZone4, Monde.IntermedZone5,
                 Monde.IntermedZone6, Monde.IntermedZone7, Monde.IntermedZone8, Monde.IntermedZone9, Monde.IntermedZone10 }.Sum(z => z.map.listRectangleNonTraversableFixeMap.Count);
             int obstaclesAvant = GameHost.Run(obstacles);
@@ -207,7 +197,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void APotionOnTheDPadHealsAndOneWithNoneLeftPlaysTheErrorSound()
         {
-            Begin(GameHost.NewSave(TypePerso.Mage, "Potion"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Mage, "Potion"));
             Personnage perso = GameHost.Run(() => Monde.player1.perso);
             GameHost.Run(() => { perso.nbPotionSoin = 1; perso.Vie = 10; });
             GameHost.Press(1, "DPadUp");
@@ -238,7 +228,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void DPadDownWithAPotionRevivesTheDeadElseTheyComeBackInTownAfterTheDelay()
         {
-            Begin(GameHost.NewSave(TypePerso.Guerrier, "Dead"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Guerrier, "Dead"));
             Player player = GameHost.Run(() => Monde.player1);
             GameHost.Run(() =>
             {
