@@ -8,14 +8,6 @@ namespace Xbox360Deffender.Tests
     {
         static Player P1 { get { return Monde.player1; } }
 
-        /// <summary>A new character's save, marked as played once so no info screen opens.</summary>
-        static SauvegardePlayer Save(TypePerso type, string name)
-        {
-            SauvegardePlayer save = GameHost.NewSave(type, name);
-            save.newPerso = false;
-            return save;
-        }
-
         /// <summary>Stands player 1 just east of the monster, facing it.</summary>
         static void Place(Monstre m)
         {
@@ -73,7 +65,7 @@ namespace Xbox360Deffender.Tests
             {
                 // Every class starts with 10 in its attack stat, so a hit rolls 10 to 20, doubled
                 // on a headshot.
-                SauvegardePlayer save = Save(type, "Combat" + type);
+                SauvegardePlayer save = GameHost.NewSave(type, "Combat" + type);
                 save.PourcentageHeadShotBase = 100;
                 Monstre m = Target(save, true);
                 int lost = AttackWest(m);
@@ -86,7 +78,7 @@ namespace Xbox360Deffender.Tests
             }
 
             // Without a headshot the plain roll lands and no number shows.
-            Monstre w = Target(Save(TypePerso.Guerrier, "CombatPlain"), true);
+            Monstre w = Target(GameHost.NewSave(TypePerso.Guerrier, "CombatPlain"), true);
             Assert.InRange(AttackWest(w), 10, 20);
             Assert.False(GameHost.Run(() => P1.listHeadShot.Exists(h => h.InUse)));
         }
@@ -95,7 +87,7 @@ namespace Xbox360Deffender.Tests
         public void LearnedSkillFiresAndWaitsForItsCooldownWhileAnUnlearnedSkillDoesNothing()
         {
             // Only the earthquake (B) is learned.
-            SauvegardePlayer save = Save(TypePerso.Guerrier, "CombatSkill");
+            SauvegardePlayer save = GameHost.NewSave(TypePerso.Guerrier, "CombatSkill");
             save.niveauSort3 = 1;
             Monstre m = Target(save, true);
             Tremblement quake = GameHost.Run(() => P1.perso.tremblement);
@@ -132,7 +124,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void RightShoulderHeldThreeSecondsOutsideTownTeleportsHome()
         {
-            GameHost.StartGame(Save(TypePerso.Archer, "CombatTeleport"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Archer, "CombatTeleport"));
             GameHost.Run(() => P1.ChangementZone(NomZone.IntermedZone2));
 
             // A hold let go before 3 s starts over on the next hold.
@@ -154,7 +146,7 @@ namespace Xbox360Deffender.Tests
         [Fact]
         public void TownPortalLeadsToTheCrystalZoneOnceAPlayerHasEnteredItThisRound()
         {
-            GameHost.StartGame(Save(TypePerso.Mage, "CombatPortal"));
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Mage, "CombatPortal"));
             NomZone crystal = GameHost.Run(() => Monde.deployeurDeMonstre.zoneCrystalCourrante);
             Action onPortal = () => P1.perso.position = new Vector2(Monde.Ville.portal.rectangle.X + 20, Monde.Ville.portal.rectangle.Y - 40);
 
@@ -172,7 +164,7 @@ namespace Xbox360Deffender.Tests
         public void AMonsterHittingAnArmouredPlayerKeepsItsDamageAndArmourTakesItsShare()
         {
             // 625 armour takes 0.04% a point: 25% of each 50 damage hit, so 38 get through.
-            SauvegardePlayer save = Save(TypePerso.Guerrier, "CombatArmour");
+            SauvegardePlayer save = GameHost.NewSave(TypePerso.Guerrier, "CombatArmour");
             save.ArmureBase = 625;
             save.vitaliteBase = 1000;
             Monstre m = Target(save, false);

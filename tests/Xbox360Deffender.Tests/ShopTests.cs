@@ -21,7 +21,6 @@ namespace Xbox360Deffender.Tests
         static SauvegardePlayer Archer(string name, bool bowEquipped)
         {
             SauvegardePlayer save = GameHost.NewSave(TypePerso.Archer, name);
-            save.newPerso = false;
             save.orTotal = 1000;
             save.nbPtStatPrincipal = 1;
             save.upgradeStatus.NbPointUpgrade = 1;
