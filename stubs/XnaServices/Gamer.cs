@@ -1,4 +1,4 @@
-// Stand-in for the Xbox 360 sign-in service (Gamer.SignedInGamers): offline local profiles only.
+// Stand-in for the Xbox 360 sign-in service (Gamer.SignedInGamers): local profiles that count as on Live.
 namespace Microsoft.Xna.Framework.GamerServices
 {
     public class SignedInGamer
@@ -10,8 +10,8 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public string Gamertag { get; private set; }
 
-        /// <summary>Local profiles are never on Xbox Live.</summary>
-        public bool IsSignedInToLive { get { return false; } }
+        /// <summary>A profile signed in by Guide.ShowSignIn counts as on Xbox Live.</summary>
+        public bool IsSignedInToLive { get { return true; } }
     }
 
     public class SignedInGamerCollection

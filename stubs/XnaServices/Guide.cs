@@ -26,7 +26,7 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public static bool IsTrialMode { get { return trialMode; } }
 
-        /// <summary>Signs an offline local profile in on each connected controller that has none.</summary>
+        /// <summary>Signs a local profile in on each connected controller that has none.</summary>
         public static void ShowSignIn(int paneCount, bool onlineOnly)
         {
             for (PlayerIndex i = PlayerIndex.One; i <= PlayerIndex.Four; i++)

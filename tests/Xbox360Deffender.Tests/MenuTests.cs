@@ -1,5 +1,8 @@
+using System;
+using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Xunit;
 
 namespace Xbox360Deffender.Tests
@@ -28,6 +31,22 @@ namespace Xbox360Deffender.Tests
 
             GameHost.Press(1, "B");
             Assert.Equal(EtatMain.PressStart, GameHost.Run(() => Main.etat));
+        }
+
+        [Fact]
+        public void XOnTheMainMenuInTrialModeReachesTheMarketplaceAndStaysInTrial()
+        {
+            GameHost.Run(() => { Main.menu = new MenuDepart(); Main.etat = EtatMain.PressStart; });
+            GameHost.Press(1, "Start");
+            Assert.Equal(EtatMain.MenuPrincipal, GameHost.Run(() => Main.etat));
+
+            TextWriter stdout = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(output));
+            try { GameHost.Press(1, "X"); }
+            finally { Console.SetOut(stdout); }
+            Assert.Contains("Marketplace: not available, nothing bought.", output.ToString());
+            Assert.True(GameHost.Run(() => Guide.IsTrialMode));
         }
     }
 }
