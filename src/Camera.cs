@@ -72,7 +72,7 @@ namespace Xbox360Deffender
                 moovableX = false;
                 // A map smaller than the view is centred with a negative offset, e.g. view 1280,
                 // map 1000, scale 1 gives -140, and that axis stays fixed.
-                zonePosition.X = -(int)((largeur-largeurHauteurMap.X)*scale/2);
+                zonePosition.X = -(int)((largeur - largeurHauteurMap.X * scale) / 2);
             }
 
             if (largeurHauteurMap.Y > hauteur)
@@ -84,7 +84,7 @@ namespace Xbox360Deffender
             else
             {
                 moovableY = false;
-                zonePosition.Y = -(int)((hauteur - largeurHauteurMap.Y) * scale / 2);
+                zonePosition.Y = -(int)((hauteur - largeurHauteurMap.Y * scale) / 2);
             }
             instant = true;
         }
