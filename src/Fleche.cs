@@ -295,6 +295,7 @@ namespace Xbox360Deffender
         public void Load(Vector2 _position, DirectionFleche _directionFleche, Degat _degat, EffetTemp _effetTemp, Color _teinte, int _nbPersante, PlayerIndex _playerIndex)
         {
             playerIndex = _playerIndex;
+            haveAngle = false;
             position = _position;
             rectangle.X = (int)position.X;
             rectangle.Y = (int)position.Y;
