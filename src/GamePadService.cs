@@ -177,24 +177,24 @@ namespace Xbox360Deffender
                 // -90 (Sud).
                 floatTest = (float)(Math.Atan2(GamePad.GetState(playerIndex).ThumbSticks.Left.X, GamePad.GetState(playerIndex).ThumbSticks.Left.Y) * 180 / Math.PI) + 90f;
 
-                // The cardinal bands are 20 degrees wide (for example 90..100 and 270 or below
-                // -80). The diagonals take the rest, so every angle from -90 to 270 falls into
-                // some band.
+                // The cardinal bands are 20 degrees wide (for example 80..100, and 260 or above
+                // with -80 or below). The diagonals take the rest, so every angle from -90 to 270
+                // falls into some band.
                 if (floatTest >= -10 && floatTest <= 10)
                     return Direction.Ouest;
-                if (floatTest > 10 && floatTest < 90)
+                if (floatTest > 10 && floatTest < 80)
                     return Direction.NordOuest;
-                if (floatTest >= 90 && floatTest <= 100)
+                if (floatTest >= 80 && floatTest <= 100)
                     return Direction.Nord;
-                if (floatTest > 100 && floatTest < 180)
+                if (floatTest > 100 && floatTest < 170)
                     return Direction.NordEst;
-                if (floatTest >= 180 && floatTest <= 190)
+                if (floatTest >= 170 && floatTest <= 190)
                     return Direction.Est;
-                if (floatTest > 190 && floatTest < 270)
+                if (floatTest > 190 && floatTest < 260)
                     return Direction.SudEst;
                 // Sud is split across both ends of the range, because straight down can come out
                 // as +270 or as -90.
-                if (floatTest >= 270 || floatTest <= -80)
+                if (floatTest >= 260 || floatTest <= -80)
                     return Direction.Sud;
                 if (floatTest > -80 && floatTest < -10)
                     return Direction.SudOuest;
