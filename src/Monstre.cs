@@ -3006,6 +3006,7 @@ namespace Xbox360Deffender
                     PretDega = true;
                     break;
                 case TypeDeMonstre.IceTroll:
+                    PretDega = true;
                     break;
                 case TypeDeMonstre.LavaTroll:
                     PretDega = true;
