@@ -2543,11 +2543,11 @@ namespace Xbox360Deffender
                 if (!lanceurBouleEnergie.coolDown)
                 {
                     // The charge starts on the first frame X is held and builds while X stays
-                    // down. Moving the stick during the charge makes the character busy.
+                    // down. The character stays busy for the whole charge.
                     if (!lanceurBouleEnergie.charging)
                     {
                         lanceurBouleEnergie.Activer(gameTime);
-                        disponible = true;
+                        disponible = false;
                     }
                     if (etat != EtatPersonnage.Cast)
                     {
