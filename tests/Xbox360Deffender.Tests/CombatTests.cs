@@ -122,6 +122,26 @@ namespace Xbox360Deffender.Tests
         }
 
         [Fact]
+        public void AMageHoldingXChargesInItsCastPoseAndLettingGoFiresTheEnergyBall()
+        {
+            // The energy ball (X) is learned; the stick stays centred all along.
+            SauvegardePlayer save = GameHost.NewSave(TypePerso.Mage, "CombatCharge");
+            save.niveauSort1 = 1;
+            Target(save, true);
+
+            GameHost.Hold(1, "X", true);
+            GameHost.Frames(30);
+            Assert.Equal(EtatPersonnage.Cast, GameHost.Run(() => P1.perso.etat));
+            Assert.False(GameHost.Run(() => P1.perso.disponible));
+
+            GameHost.Hold(1, "X", false);
+            Assert.Single(GameHost.Run(() => Monde.IntermedZone1.listBouleEnergieJoueur));
+            for (int i = 0; i < 120 && !GameHost.Run(() => P1.perso.disponible); i++)
+                GameHost.Frames(1);
+            Assert.True(GameHost.Run(() => P1.perso.disponible));
+        }
+
+        [Fact]
         public void RightShoulderHeldThreeSecondsOutsideTownTeleportsHome()
         {
             GameHost.StartGame(GameHost.NewSave(TypePerso.Archer, "CombatTeleport"));

@@ -14,6 +14,11 @@ namespace Xbox360Deffender.Tests
             return GameHost.Run(() => (bool)typeof(MenuDepart).GetField("afficherCredit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main.menu));
         }
 
+        static int Cursor()
+        {
+            return GameHost.Run(() => (int)typeof(MenuDepart).GetField("indexSelection", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main.menu));
+        }
+
         [Fact]
         public void StartOnTheTitleOpensTheMainMenuWhoseCreditsOpenAndClose()
         {
@@ -31,6 +36,22 @@ namespace Xbox360Deffender.Tests
 
             GameHost.Press(1, "B");
             Assert.Equal(EtatMain.PressStart, GameHost.Run(() => Main.etat));
+        }
+
+        [Fact]
+        public void StickPushedDownLeaningAsideAndLetGoMovesTheCursorOnce()
+        {
+            GameHost.Run(() => { Main.menu = new MenuDepart(); Main.etat = EtatMain.PressStart; });
+            GameHost.Press(1, "Start");
+            Assert.Equal(0, Cursor());
+
+            // A few degrees off straight down still counts as down, and the cursor moves when the
+            // stick is let go, one entry only.
+            GameHost.Stick(1, 0.3f, -1);
+            Assert.Equal(0, Cursor());
+            GameHost.Stick(1, 0, 0);
+            GameHost.Frames(5);
+            Assert.Equal(1, Cursor());
         }
 
         [Fact]

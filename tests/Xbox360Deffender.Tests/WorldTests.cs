@@ -169,6 +169,30 @@ namespace Xbox360Deffender.Tests
         }
 
         [Fact]
+        public void AnIceTrollFacingTheCrystalHitsItInMelee()
+        {
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Guerrier, "Troll"));
+            CombatZone zone = GameHost.Run(() => CrystalZone(Monde.deployeurDeMonstre.zoneCrystalCourrante));
+            Monstre troll = GameHost.Run(() =>
+            {
+                Monde.generateurDeMonstre.zonePossible = zone.listZoneAparitionMonstre;
+                Monstre m = Monde.generateurDeMonstre.GenererMonstre(TypeDeMonstre.IceTroll, 1, zone.nomZone, false);
+                zone.listMonstreVivant.Add(m);
+                // Its next rock is a day away, so only the melee hit is left.
+                typeof(Monstre).GetField("dernierLancer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m, TimeSpan.FromDays(1));
+                // West of the crystal, facing east, just where its reach meets the crystal.
+                m.direction = Direction.Est;
+                m.position = new Vector2(zone.crystal.rectangle.Left, zone.crystal.rectangle.Center.Y - 70);
+                while (!m.DetectProximParchoSeulement())
+                    m.position.X--;
+                return m;
+            });
+            int vie = GameHost.Run(() => zone.crystal.VieCourante);
+            FramesUntil(() => zone.crystal.VieCourante < vie);
+            Assert.Equal(vie - GameHost.Run(() => troll.degatCourant.nbDegatNormaux), GameHost.Run(() => zone.crystal.VieCourante));
+        }
+
+        [Fact]
         public void WhenTheCrystalFallsEveryoneReturnsToTownAndANewRoundIsSetInAnotherCrystalZone()
         {
             GameHost.StartGame(GameHost.NewSave(TypePerso.Guerrier, "Lost1"), GameHost.NewSave(TypePerso.Mage, "Lost2"));
