@@ -108,8 +108,8 @@ namespace Xbox360Deffender
                     switch (playerIndex)
                     {
                         case PlayerIndex.Four:
-                            // lastDirection was read from the live stick at the start of Update,
-                            // and the right-hand side is read live now. The result is true when
+                            // lastDirection was read from the live stick by the previous frame's
+                            // Update, and the right-hand side is read live now. The result is true when
                             // the stick was held this way and is now centred, so it reports a
                             // release rather than a push.
                             return lastDirectionPlayer4 == Direction.Nord && GetThumbStickDirection(PlayerIndex.Four) == Direction.Aucune;
@@ -306,8 +306,8 @@ namespace Xbox360Deffender
             if (GamePad.GetState(PlayerIndex.One).IsConnected)
             {
                 // The direction must be sampled before the new state is stored.
-                // DirectionPressedThumbStickDirection compares it against the live stick later in
-                // the frame.
+                // Components update after Main.Update, so DirectionPressedThumbStickDirection
+                // compares it against the live stick of the next frame.
                 lastDirectionPlayer1 = GetThumbStickDirection(PlayerIndex.One);
                 // Copying current into last before reading the new state is what makes
                 // HasBeenPressed see one Update of history. Swapping these two lines would make
