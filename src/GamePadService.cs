@@ -109,8 +109,8 @@ namespace Xbox360Deffender
                     {
                         case PlayerIndex.Four:
                             // lastDirection was read from the live stick by the previous frame's
-                            // Update, and the right-hand side is read live now. The result is true when
-                            // the stick was held this way and is now centred, so it reports a
+                            // Update, and the right-hand side is read live now. The result is true
+                            // when the stick was held this way and is now centred, so it reports a
                             // release rather than a push.
                             return lastDirectionPlayer4 == Direction.Nord && GetThumbStickDirection(PlayerIndex.Four) == Direction.Aucune;
                         case PlayerIndex.One:
