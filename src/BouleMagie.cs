@@ -81,9 +81,6 @@ namespace Xbox360Deffender
             position.X = _position.X + 32;
             position.Y = _position.Y + 32;
 
-            // This overload keeps the caller's Degat object itself, so the copies of its two
-            // fields that follow write onto that same object.
-            degat = _degat;
             degat.isHeadShot = _degat.isHeadShot;
             degat.nbDegatNormaux = _degat.nbDegatNormaux;
 

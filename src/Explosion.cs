@@ -53,10 +53,9 @@ namespace Xbox360Deffender
 
             degat.nbDegatNormaux = _degat.nbDegatNormaux;
 
-            // +28 centres the 100x100 damage box in the 128x128 sprite: (128-100)/2 = 14, though
-            // 28 is used here.
-            rectangleDegat.X = position.X + 28;
-            rectangleDegat.Y = position.Y + 28;
+            // +14 centres the 100x100 damage box in the 128x128 sprite: (128-100)/2 = 14.
+            rectangleDegat.X = position.X + 14;
+            rectangleDegat.Y = position.Y + 14;
 
             indexX = 0;
             faitDegatExplosion = false;
@@ -77,8 +76,8 @@ namespace Xbox360Deffender
 
             degat.nbDegatNormaux = _degat.nbDegatNormaux;
 
-            rectangleDegat.X = position.X + 28;
-            rectangleDegat.Y = position.Y + 28;
+            rectangleDegat.X = position.X + 14;
+            rectangleDegat.Y = position.Y + 14;
 
             indexX = 0;
             faitDegatExplosion = false;

@@ -404,7 +404,7 @@ namespace Xbox360Deffender
             monstreTemp.maxVie = 500 + 1500 * (facteurDiff - 1);
             monstreTemp.Vie = monstreTemp.maxVie;
 
-            monstreTemp.degatCourant.nbDegatNormaux = 16;
+            monstreTemp.degatCourant.nbDegatNormaux = 16 * facteurDiff;
 
             monstreTemp.Load(TypeDeMonstre.Mummy, _zone, inWave);
         }

@@ -173,10 +173,9 @@ namespace Xbox360Deffender
                         case EtatPersonnage.Arreter:
                             break;
 
-                        // The archer's Toucher case sets no speed, so it inherits the fps of the
-                        // previous state.
                         case EtatPersonnage.Toucher:
                             FrameTotal = 9;
+                            framePerSecond = 8;
                             dimention = 96;
                             break;
 

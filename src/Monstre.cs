@@ -3066,9 +3066,7 @@ namespace Xbox360Deffender
                 }
             }
 
-            // There is no faitDegat check, so SetDegat runs on every update while the frame stays
-            // 6. It only sets a flag, so running it again changes nothing.
-            if (etat == EtatMonstre.Attack && gestionaireAnimation.FrameCourante == 6)
+            if (etat == EtatMonstre.Attack && gestionaireAnimation.FrameCourante == 6 && faitDegat)
             {
                 faitDegat = false;
                 SetDegat();

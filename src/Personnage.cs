@@ -487,9 +487,7 @@ namespace Xbox360Deffender
                 tempRestantMort = TimeSpan.FromSeconds(11 - player.UpgradeStatus.NiveauNbSecondMort) - (gameTime.TotalGameTime - debutMort);
             }
 
-            // This reads the Seconds component, not the total. A remaining time of -0.5 s gives 0,
-            // so the respawn only fires once the time has gone at least one full second past zero.
-            if (tempRestantMort.Seconds < 0)
+            if (tempRestantMort.TotalSeconds < 0)
             {
                 etat = EtatPersonnage.Attente;
                 gestionaireAnimation.ChangerAnimation();

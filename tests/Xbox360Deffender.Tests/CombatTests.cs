@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Xunit;
 
@@ -139,6 +140,31 @@ namespace Xbox360Deffender.Tests
             for (int i = 0; i < 120 && !GameHost.Run(() => P1.perso.disponible); i++)
                 GameHost.Frames(1);
             Assert.True(GameHost.Run(() => P1.perso.disponible));
+        }
+
+        [Fact]
+        public void AFireballInFlightKeepsItsOwnDamageWhenTheSameMageCastsAgain()
+        {
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Mage, "CombatBall"));
+            List<BouleMagie> balls = GameHost.Run(() =>
+            {
+                P1.ChangementZone(NomZone.IntermedZone1);
+                Monde.IntermedZone1.ViderMonstre();
+                return Monde.IntermedZone1.listBouleMagieJoueur;
+            });
+            GameHost.Press(1, "A");
+            for (int i = 0; i < 120 && GameHost.Run(() => balls.Count) == 0; i++)
+                GameHost.Frames(1);
+            BouleMagie first = GameHost.Run(() => balls[0]);
+            int degat = GameHost.Run(() => first.degat.nbDegatNormaux);
+
+            // The next cast rolls at least 1000.
+            GameHost.Run(() => P1.perso.IntelBase = 1000);
+            GameHost.Press(1, "A");
+            for (int i = 0; i < 120 && GameHost.Run(() => balls.Count) < 2; i++)
+                GameHost.Frames(1);
+            Assert.True(GameHost.Run(() => first.InUse && balls[1].degat.nbDegatNormaux >= 1000));
+            Assert.Equal(degat, GameHost.Run(() => first.degat.nbDegatNormaux));
         }
 
         [Fact]

@@ -192,6 +192,60 @@ namespace Xbox360Deffender.Tests
             Assert.Equal(vie - GameHost.Run(() => troll.degatCourant.nbDegatNormaux), GameHost.Run(() => zone.crystal.VieCourante));
         }
 
+        /// <summary>Takes player 1 into IntermedZone1, empties it and adds one monster made by the game's generator.</summary>
+        static Monstre AloneWith(TypeDeMonstre type)
+        {
+            return GameHost.Run(() =>
+            {
+                Monde.player1.ChangementZone(NomZone.IntermedZone1);
+                Monde.IntermedZone1.ViderMonstre();
+                Monde.generateurDeMonstre.zonePossible = Monde.IntermedZone1.listZoneAparitionMonstre;
+                Monstre m = Monde.generateurDeMonstre.GenererMonstre(type, 1, NomZone.IntermedZone1, false);
+                Monde.IntermedZone1.listMonstreVivant.Add(m);
+                return m;
+            });
+        }
+
+        [Fact]
+        public void ADemonBiteTakesAPlayersLifeOnce()
+        {
+            SauvegardePlayer save = GameHost.NewSave(TypePerso.Guerrier, "Bitten");
+            save.ArmureBase = 0;
+            GameHost.StartGame(save);
+            Personnage perso = GameHost.Run(() => Monde.player1.perso);
+            Monstre demon = AloneWith(TypeDeMonstre.Demon);
+            GameHost.Run(() =>
+            {
+                // Its next lava throw is a day away, so only the bite is left.
+                typeof(Monstre).GetField("dernierLancer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(demon, TimeSpan.FromDays(1));
+                perso.position = demon.position - new Vector2(150, 0);
+            });
+            int vie = GameHost.Run(() => perso.Vie);
+            FramesUntil(() => perso.Vie < vie);
+            GameHost.Frames(5);
+            Assert.Equal(vie - GameHost.Run(() => demon.degatCourant.nbDegatNormaux), GameHost.Run(() => perso.Vie));
+        }
+
+        [Fact]
+        public void ARedZombieDeathBlastHitsAPlayerWhoseDamageBoxEnds40PxAboveAndLeftOfItsCentre()
+        {
+            // Red zombies come in the boss 3 round, which loads their art.
+            SauvegardePlayer save = GameHost.NewSave(TypePerso.Guerrier, "Blasted");
+            save.bossCourrant = 3;
+            GameHost.StartGame(save);
+            Personnage perso = GameHost.Run(() => Monde.player1.perso);
+            Monstre zombie = AloneWith(TypeDeMonstre.RedZombie);
+            GameHost.Frames(2);
+            int vie = GameHost.Run(() =>
+            {
+                zombie.Vie = 0;
+                Rectangle box = perso.rectangleDetectionDegat;
+                perso.position += new Vector2(zombie.pointCentrale.X - 40 - box.Right, zombie.pointCentrale.Y - 40 - box.Bottom);
+                return perso.Vie;
+            });
+            FramesUntil(() => perso.Vie < vie);
+        }
+
         [Fact]
         public void WhenTheCrystalFallsEveryoneReturnsToTownAndANewRoundIsSetInAnotherCrystalZone()
         {
