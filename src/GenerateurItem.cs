@@ -932,7 +932,7 @@ namespace Xbox360Deffender
                             case TypeBonus.Armure:
                                 break;
                             case TypeBonus.Vie:
-                                bonusTest.value = RandomGenerator.GetRandom(itemCourant.level, 3 * itemCourant.level);
+                                bonusTest.value = RandomGenerator.GetRandom(itemCourant.level, 3 * itemCourant.level + 1);
                                 break;
                             case TypeBonus.HeadShot:
                                 //si le level de l'item est compris entre 1 et 2

@@ -92,8 +92,8 @@ namespace Xbox360Deffender
             //pour les items
             if (isBoss)
             {
-                // A boss always drops 3 items. Bijoux makes no sound here, while the regular and
-                // barrel drops play the armour sound for it.
+                // A boss always drops 3 items. Bijoux plays the armour sound, as in the regular and
+                // barrel drops.
                 for (intTest = 0; intTest < 3; intTest++)
                 {
                     p.X = RandomGenerator.rnd.Next((int)position.X, (int)position.X + 64);
@@ -112,6 +112,7 @@ namespace Xbox360Deffender
                             Monde.soundEffectPlayer.PlayArmureDrop();
                             break;
                         case TypeItem.Bijoux:
+                            Monde.soundEffectPlayer.PlayArmureDrop();
                             break;
                     }
                 }

@@ -542,9 +542,7 @@ namespace Xbox360Deffender
             Color[] TabColor = new Color[1];
             for (int i = 0; i < TabColor.Length; i++)
             {
-                // Gray rather than white, so drawing with a tint gives a gray-scaled shade, not
-                // the tint colour itself.
-                TabColor[i] = Color.Gray;
+                TabColor[i] = Color.White;
             }
 
             BlankTexture.SetData(TabColor);

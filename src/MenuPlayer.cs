@@ -518,7 +518,7 @@ namespace Xbox360Deffender
             if (ServiceHelper.Get<IGamepadService>().HasBeenPressed(Buttons.A, (PlayerIndex)perso.player.playerIndex))
             {
                 // One skill point per level, whatever skill is chosen. When no points are left,
-                // nothing happens and no error sound plays.
+                // the error sound plays.
                 if (perso.nbPointCompetance > 0)
                 {
                     // Slot order per class must match the icon positions in DrawCompetance: 0
@@ -585,6 +585,10 @@ namespace Xbox360Deffender
                     // level.
                     perso.nbPointCompetance--;
                     Monde.soundEffectPlayer.PlayUpgradeUp();
+                }
+                else
+                {
+                    Monde.soundEffectPlayer.PlayError();
                 }
             }
 
@@ -1534,9 +1538,9 @@ namespace Xbox360Deffender
                         break;
                     //UpgradeDropItem
                     case 7:
-                        // Costs 2 + current level and stops at level 10, so the last step, from 9
-                        // to 10, costs 11.
-                        if (perso.player.UpgradeStatus.NbPointUpgrade >= 2 + perso.player.UpgradeStatus.NiveauDropObjet && perso.player.UpgradeStatus.NiveauDropObjet < 10)
+                        // Costs 2 + current level and stops at level 5, so the last step, from 4
+                        // to 5, costs 6.
+                        if (perso.player.UpgradeStatus.NbPointUpgrade >= 2 + perso.player.UpgradeStatus.NiveauDropObjet && perso.player.UpgradeStatus.NiveauDropObjet < 5)
                         {
                             perso.player.UpgradeStatus.NbPointUpgrade -= 2 + perso.player.UpgradeStatus.NiveauDropObjet;
                             Monde.soundEffectPlayer.PlayUpgradeUp();
@@ -2205,10 +2209,9 @@ namespace Xbox360Deffender
                         vectorTest.X = position.X + 93;
                         vectorTest.Y = position.Y + 296;
                         sb.Length = 0;
-                        // For the Mage with no weapon, both figures add degatMinMaxBonus twice.
-                        sb.Append(Utils.GetStringChiffre(perso.IntelBase + perso.IntelBonus + perso.degatMinMaxBonus + perso.degatMinMaxBonus));
+                        sb.Append(Utils.GetStringChiffre(perso.IntelBase + perso.IntelBonus + perso.degatMinMaxBonus));
                         sb.Append("/");
-                        sb.Append(Utils.GetStringChiffre(perso.degatMinMaxBonus + perso.degatMinMaxBonus + (perso.IntelBase + perso.IntelBonus) * 2));
+                        sb.Append(Utils.GetStringChiffre(perso.degatMinMaxBonus + (perso.IntelBase + perso.IntelBonus) * 2));
                         spriteBatch.DrawString(font, sb, vectorTest, Color.Black);
                     }
                     else

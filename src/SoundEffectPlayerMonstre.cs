@@ -75,7 +75,8 @@ namespace Xbox360Deffender
 
 		/// <summary>
 		/// Several types share a pool: Demon uses the ogre sound, and all zombie and mummy kinds
-		/// use one pool. IceTroll, LavaTroll, MushyMan, RedSpyder and DragonRouge play nothing.
+		/// use one pool; both trolls share one pool. MushyMan, RedSpyder and DragonRouge play
+		/// nothing.
 		/// </summary>
 		public void PlayMort(TypeDeMonstre _type)
 		{
@@ -94,8 +95,10 @@ namespace Xbox360Deffender
 					this.PlayZombieMummytMort();
 					break;
 				case TypeDeMonstre.IceTroll:
+					this.PlayTrollMort();
 					break;
 				case TypeDeMonstre.LavaTroll:
+					this.PlayTrollMort();
 					break;
 				case TypeDeMonstre.Mummy:
 					this.PlayZombieMummytMort();
@@ -175,7 +178,7 @@ namespace Xbox360Deffender
 		}
 
 		/// <summary>
-		/// The same pool rule applies, but PlayMort has no case that reaches this method.
+		/// The same pool rule applies; PlayMort calls it for both trolls.
 		/// </summary>
 		private void PlayTrollMort()
 		{

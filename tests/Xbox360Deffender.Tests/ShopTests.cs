@@ -131,6 +131,29 @@ namespace Xbox360Deffender.Tests
         }
 
         [Fact]
+        public void UpgradeHouseRaisesTheItemDropUpgradeToLevelFiveAndNoFurther()
+        {
+            SauvegardePlayer save = Archer("UpgradeDrop", false);
+            save.upgradeStatus.NbPointUpgrade = 30;
+            GameHost.StartGame(save);
+            Place(NomZone.UpgradeHouse, () => Monde.UpgradeHouse.enchanteur.position + new Vector2(0, 70));
+            GameHost.Press(1, "A");
+            // Row 7, the third of the right column.
+            GameHost.Press(1, "DPadRight");
+            GameHost.Press(1, "DPadDown");
+            GameHost.Press(1, "DPadDown");
+
+            // Each level costs 2 more than the level it starts from: 2 + 3 + 4 + 5 + 6 = 20.
+            for (int i = 0; i < 5; i++)
+                GameHost.Press(1, "A");
+            Assert.Equal(5, GameHost.Run(() => Monde.player1.UpgradeStatus.NiveauDropObjet));
+            Assert.Equal(10, GameHost.Run(() => Monde.player1.UpgradeStatus.NbPointUpgrade));
+            GameHost.Press(1, "A");
+            Assert.Equal(5, GameHost.Run(() => Monde.player1.UpgradeStatus.NiveauDropObjet));
+            Assert.Equal(10, GameHost.Run(() => Monde.player1.UpgradeStatus.NbPointUpgrade));
+        }
+
+        [Fact]
         public void WizardMovesAndChargesOnlyItemsOutsideTownThatTheGoldCovers()
         {
             GameHost.StartGame(Archer("WizardA", false));
