@@ -176,6 +176,7 @@ namespace Xbox360Deffender
         internal void ResetVie()
         {
             this.sourceRectangle.Y = 0;
+            this.framePerSecond = 20;
             this.detruit = false;
             this.terminer = false;
             this.VieMax = 10000;

@@ -170,8 +170,9 @@ namespace Xbox360Deffender
         /// <summary>
         /// Keeps each present player's highest progress, comparing the difficulty factor first and
         /// the boss number second. With a higher factor, the boss number is overwritten even if it
-        /// is smaller. For example, (2,1) replaces (1,4). With the same or a lower factor, the boss
-        /// number can only go up. Only players in listJoueursPresents are updated.
+        /// is smaller. For example, (2,1) replaces (1,4). With the same factor, the boss number can
+        /// only go up; a lower factor changes nothing. Only players in listJoueursPresents are
+        /// updated.
         /// </summary>
         private void SetPlayerBossDiff()
         {
@@ -187,7 +188,7 @@ namespace Xbox360Deffender
                     Utils.playerTest.perso.FacteurDiffCourrant = this.FacteurDiff;
                     Utils.playerTest.perso.numeroBossCourrant = this.numeroBossCourant;
                 }
-                else if (Utils.playerTest.perso.numeroBossCourrant < this.numeroBossCourant)
+                else if (this.FacteurDiff == Utils.playerTest.perso.FacteurDiffCourrant && Utils.playerTest.perso.numeroBossCourrant < this.numeroBossCourant)
                 {
                     Utils.playerTest.perso.numeroBossCourrant = this.numeroBossCourant;
                 }
@@ -277,7 +278,7 @@ namespace Xbox360Deffender
                 this.intTest2++;
             }
             this.intTest2 = 0;
-            while (this.intTest2 < (2 + (2 * (this.FacteurDiff - 1))))
+            while (this.intTest2 < ((2 + (2 * (this.FacteurDiff - 1))) * Monde.NbPlayer))
             {
                 Monde.activateurDeMonstre.listMonstreVague3.Add(Monde.generateurDeMonstre.GenererMonstre(TypeDeMonstre.SwordSkelt, this.FacteurDiff, this.zoneCrystalCourrante, true));
                 this.intTest2++;

@@ -696,10 +696,10 @@ namespace Xbox360Deffender
             switch (_nomZoneDestination)
             {
                 case NomZone.Ville:
-                    // The town music restarts only when coming from the forge, or from the inn
-                    // while the monster activator is waiting. Other arrivals keep the track that
-                    // is already playing.
-                    if (zoneCourante == NomZone.Forge || (zoneCourante ==NomZone.Auberge && Monde.activateurDeMonstre.wait))
+                    // The town music restarts only when coming from the forge or the inn while
+                    // the monster activator is waiting. Other arrivals keep the track that is
+                    // already playing.
+                    if ((zoneCourante == NomZone.Forge || zoneCourante == NomZone.Auberge) && Monde.activateurDeMonstre.wait)
                     {
                         MediaPlayer.Stop();
                         MediaPlayer.Play(GestionaireSound.VillageSound);

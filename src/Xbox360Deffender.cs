@@ -642,6 +642,7 @@ namespace Xbox360Deffender
             // starts on the next Update. The wave lists and NumeroVague are left untouched.
             wait = true;
             timeBeginWhait = TimeSpan.Zero;
+            tempsDebutPause = TimeSpan.Zero;
             terminer = false;
             nbMonstreMort = 0;
 
@@ -660,9 +661,10 @@ namespace Xbox360Deffender
         {
             if (wait)
             {
-                // Both times are set only when a pause began during a countdown that was already
-                // running. The length of the pause is added to the start time, so the time spent
-                // paused does not count against waitTime.
+                // Reset and the end of a wave clear tempsDebutPause, so both times are set only
+                // when a pause began during a countdown that was already running. The length of
+                // the pause is added to the start time, so the time spent paused does not count
+                // against waitTime.
                 if (tempsDebutPause != TimeSpan.Zero && timeBeginWhait != TimeSpan.Zero)
                 {
                     timeBeginWhait += (gameTime.TotalGameTime - tempsDebutPause);
@@ -827,6 +829,7 @@ namespace Xbox360Deffender
                         
                             wait = true;
                             timeBeginWhait = gameTime.TotalGameTime;
+                            tempsDebutPause = TimeSpan.Zero;
                             terminer = false;
                             nbMonstreMort = 0;
 

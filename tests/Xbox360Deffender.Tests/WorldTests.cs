@@ -273,6 +273,42 @@ namespace Xbox360Deffender.Tests
         }
 
         [Fact]
+        public void TheDemonRoundForTwoPlayersPutsFourSwordSkeletonsInWaveThree()
+        {
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Guerrier, "Sword1"), GameHost.NewSave(TypePerso.Mage, "Sword2"));
+            Assert.Equal(4, GameHost.Run(() => Monde.activateurDeMonstre.listMonstreVague3.Count(m => m.type == TypeDeMonstre.SwordSkelt)));
+        }
+
+        [Fact]
+        public void APlayerAheadOnDifficultyKeepsTheirBossWhenALowerRoundIsDeployed()
+        {
+            // The round deployed at the start is the last player's: difficulty 1, boss 3.
+            SauvegardePlayer ahead = GameHost.NewSave(TypePerso.Guerrier, "Ahead"), behind = GameHost.NewSave(TypePerso.Archer, "Behind");
+            ahead.meilleurFacteurDiff = 2;
+            behind.bossCourrant = 3;
+            GameHost.StartGame(ahead, behind);
+            Assert.Equal(3, GameHost.Run(() => Monde.deployeurDeMonstre.numeroBossCourant));
+            Assert.Equal(2, GameHost.Run(() => Monde.player1.perso.FacteurDiffCourrant));
+            Assert.Equal(1, GameHost.Run(() => Monde.player1.perso.numeroBossCourrant));
+        }
+
+        [Fact]
+        public void AfterAPauseAndAQuitToTheTitleANewGamesFirstCountdownStartsAtItsFullLength()
+        {
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Archer, "Quitter"));
+            GameHost.Press(1, "Start");
+            GameHost.Press(1, "DPadDown");
+            GameHost.Press(1, "DPadDown");
+            GameHost.Press(1, "A");
+            Assert.Equal(EtatMain.PressStart, GameHost.Run(() => Main.etat));
+            GameHost.Frames(60);
+
+            GameHost.StartGame(GameHost.NewSave(TypePerso.Archer, "Quitter"));
+            GameHost.Frames(5);
+            Assert.InRange(GameHost.Run(() => Monde.activateurDeMonstre.TempRestantAvantProchaineVague), TimeSpan.FromMinutes(4.9), TimeSpan.FromMinutes(5));
+        }
+
+        [Fact]
         public void APotionOnTheDPadHealsAndOneWithNoneLeftPlaysTheErrorSound()
         {
             GameHost.StartGame(GameHost.NewSave(TypePerso.Mage, "Potion"));
