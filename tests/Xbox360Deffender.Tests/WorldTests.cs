@@ -192,9 +192,13 @@ namespace Xbox360Deffender.Tests
             Assert.Equal(vie - GameHost.Run(() => troll.degatCourant.nbDegatNormaux), GameHost.Run(() => zone.crystal.VieCourante));
         }
 
-        /// <summary>Takes player 1 into IntermedZone1, empties it and adds one monster made by the game's generator.</summary>
-        static Monstre AloneWith(TypeDeMonstre type)
+        /// <summary>
+        /// Starts a one-player game, takes player 1 into IntermedZone1, empties it and adds one
+        /// monster made by the game's generator.
+        /// </summary>
+        static Monstre AloneWith(SauvegardePlayer save, TypeDeMonstre type)
         {
+            GameHost.StartGame(save);
             return GameHost.Run(() =>
             {
                 Monde.player1.ChangementZone(NomZone.IntermedZone1);
@@ -211,9 +215,8 @@ namespace Xbox360Deffender.Tests
         {
             SauvegardePlayer save = GameHost.NewSave(TypePerso.Guerrier, "Bitten");
             save.ArmureBase = 0;
-            GameHost.StartGame(save);
+            Monstre demon = AloneWith(save, TypeDeMonstre.Demon);
             Personnage perso = GameHost.Run(() => Monde.player1.perso);
-            Monstre demon = AloneWith(TypeDeMonstre.Demon);
             GameHost.Run(() =>
             {
                 // Its next lava throw is a day away, so only the bite is left.
@@ -232,9 +235,8 @@ namespace Xbox360Deffender.Tests
             // Red zombies come in the boss 3 round, which loads their art.
             SauvegardePlayer save = GameHost.NewSave(TypePerso.Guerrier, "Blasted");
             save.bossCourrant = 3;
-            GameHost.StartGame(save);
+            Monstre zombie = AloneWith(save, TypeDeMonstre.RedZombie);
             Personnage perso = GameHost.Run(() => Monde.player1.perso);
-            Monstre zombie = AloneWith(TypeDeMonstre.RedZombie);
             GameHost.Frames(2);
             int vie = GameHost.Run(() =>
             {
