@@ -161,6 +161,7 @@ namespace Xbox360Deffender
                                 // then throws, the previous file is already gone.
                                 DeleteExisting();
                                 Save();
+                                savingState = SavingState.Saved;
                             }
                             catch (Exception e)
                             {
@@ -187,8 +188,6 @@ namespace Xbox360Deffender
                                 // ReadyToOpenStorageContainer.
                                 storageContainer.Dispose();
                                 storageContainer = null;
-
-                                savingState = SavingState.Saved;
                             }
                         }
                         break;
@@ -321,6 +320,7 @@ namespace Xbox360Deffender
                                 // or listPlayer then keep their previous values while the state
                                 // still reaches Loaded.
                                 Load();
+                                savingState = SavingState.Loaded;
                             }
                             catch (Exception e)
                             {
@@ -347,7 +347,6 @@ namespace Xbox360Deffender
                             {
                                 storageContainer.Dispose();
                                 storageContainer = null;
-                                savingState = SavingState.Loaded;
                             }
                         }
 
